@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays its clip when anything enters the trigger. No tag is checked.
+/// </summary>
+public class Coin : MonoBehaviour {
+	public AudioClip sound;
+	protected Transform posicion;
+	public float Volum = 1f;
+
+	void Start()
+	{
+		posicion = transform;
+	}
+	
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		// A missing clip skips the sound.
+		if (sound)
+		{
+			AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);
+		}
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Drops a set time after the hero lands on it.
+/// </summary>
+public class FallingPlattform : MonoBehaviour {
+
+	private Rigidbody2D r2b2; 
+	public float fallDelay; 
+
+	// Use this for initialization
+	void Start () {
+		r2b2 = GetComponent <Rigidbody2D> ();
+	}
+	
+	void OnCollisionEnter2D (Collision2D col) {
+	
+		// Each landing starts a new coroutine. Repeated landings queue several, which all set the
+		// same state.
+		if (col.collider.CompareTag ("Player")){
+			StartCoroutine(Fall()); 
+		}
+	}
+
+	IEnumerator Fall(){
+		yield return new WaitForSeconds (fallDelay); 
+		// Leaving kinematic mode hands the body to gravity.
+		r2b2.isKinematic = false; 
+		// As a trigger it stops carrying the hero and can fall through the level.
+		GetComponent <Collider2D> ().isTrigger = true;
+		yield return 0;
+	}
+}

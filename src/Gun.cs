@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Projectile dealing 1 damage to the hero and destroyed by any solid collider.
+/// </summary>
+public class Gun : MonoBehaviour {
+	
+	void OnTriggerEnter2D (Collider2D col) {
+		if (!col.isTrigger) {
+			if (col.CompareTag ("Player")) {
+				col.GetComponent<Player>().Damage(1); 
+				
+			}
+			Destroy (gameObject);
+		}
+	}
+}

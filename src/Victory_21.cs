@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Trigger zone that plays an optional sound on any entry and starts the player's first victory
+/// sequence only when the player enters.
+/// </summary>
+public class Victory_21 : MonoBehaviour {
+    /// <summary>
+    /// Level-end zone tied to the player's second victory sequence; sound plays on any entry, the
+    /// sequence only for the player.
+    /// </summary>
+    public AudioClip sound;
+	protected Transform posicion;		
+
+    private Player player;
+
+    public float Volum = 1.0f;
+
+	// Use this for initialization
+	void Start () {
+		posicion = transform;
+
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+	}
+
+	void OnTriggerEnter2D (Collider2D col) {
+
+		// The sound plays for every collider entering, not only the player.
+		if (sound) {
+			AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
+		}
+
+		if (col.CompareTag("Player")) {
+            StartCoroutine(player.Victory_21(1));
+		}
+
+	}
+}

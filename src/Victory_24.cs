@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Level-end zone for the fourth victory sequence, otherwise matching the other three zones.
+/// </summary>
+public class Victory_24 : MonoBehaviour {
+    public AudioClip sound;
+	protected Transform posicion;		
+
+    private Player player;
+
+    public float Volum = 1.0f;
+
+	// Use this for initialization
+	void Start () {
+		posicion = transform;
+
+        player = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+	}
+
+	void OnTriggerEnter2D (Collider2D col) {
+
+		// A missing clip just skips the sound; Volum is passed straight through as the playback
+		// volume.
+		if (sound) {
+			AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
+		}
+
+		if (col.CompareTag("Player")) {
+            StartCoroutine(player.Victory_24(1));
+		}
+
+	}
+}
