@@ -89,8 +89,8 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Velocity x is overwritten twice per physics step; the keyboard axis wins because it is
-    /// applied last.
+    /// Velocity x comes from the StartMoving input, unless a key is held: a keyboard axis other
+    /// than 0 is applied last and wins.
     /// </summary>
     void FixedUpdate()
     {
@@ -98,7 +98,10 @@ public class Player : MonoBehaviour
 
         float h = Input.GetAxisRaw("Horizontal");
 
-        Move(h);
+        if (h != 0)
+        {
+            Move(h);
+        }
 
         // Clamp keeps horizontal speed within plus or minus maxSpeed; with speed 50 and maxSpeed
         // 3, full input of 1 gives 50, clamped to 3.
