@@ -29,7 +29,7 @@ public class LevelTests : SceneTest
             Assert.Equal(health - damage, hero.curHealth);
         }
         Engine.Frame();
-        Assert.Empty(Engine.objects.Where(o => o.name == "Bomb"));
+        Assert.DoesNotContain(Engine.objects, o => o.name == "Bomb");
 
         var bomb = Make("Bomb", "Bomb");
         var other = Make("Bomb", "Bomb");
