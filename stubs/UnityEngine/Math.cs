@@ -64,22 +64,21 @@ namespace UnityEngine
         /// </summary>
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
-            float dt = Time.deltaTime;
-            float omega = 2f / Math.Max(0.0001f, smoothTime);
-            float k = omega * dt;
-            // A series for e^-k that stays stable for large steps.
-            float decay = 1f / (1f + k + 0.48f * k * k + 0.235f * k * k * k);
-            float offset = current - target;
-            float push = (currentVelocity + omega * offset) * dt;
-            currentVelocity = (currentVelocity - omega * push) * decay;
-            float result = target + (offset + push) * decay;
-            // The spring never passes the target.
-            if (dt > 0 && (target > current) == (result > target))
+            float stiffness = 2f / MathF.Max(smoothTime, 0.0001f);
+            float time = Time.deltaTime;
+            // The gap closes as (gap + rate * t) * e^(-stiffness * t), so the speed stays continuous.
+            float gap = current - target;
+            float rate = currentVelocity + stiffness * gap;
+            float fade = MathF.Exp(-stiffness * time);
+            float nextGap = (gap + rate * time) * fade;
+            currentVelocity = (rate - stiffness * (gap + rate * time)) * fade;
+            if (gap * nextGap < 0)
             {
-                result = target;
+                // The spring never passes the target.
                 currentVelocity = 0;
+                return target;
             }
-            return result;
+            return target + nextGap;
         }
     }
 
