@@ -70,8 +70,9 @@ namespace UnityEngine
             float gap = current - target;
             float rate = currentVelocity + stiffness * gap;
             float fade = MathF.Exp(-stiffness * time);
-            float nextGap = (gap + rate * time) * fade;
-            currentVelocity = (rate - stiffness * (gap + rate * time)) * fade;
+            float drifted = gap + rate * time;
+            float nextGap = drifted * fade;
+            currentVelocity = (rate - stiffness * drifted) * fade;
             if (gap * nextGap < 0)
             {
                 // The spring never passes the target.
