@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 public class LevelManager: MonoBehaviour
 {
 	/// <summary>
-	/// Star totals per mission; the mission screens add 1, 2 or 3 to them and never reset them.
+	/// Star totals per mission; the mission screens set them to 1, 2 or 3 from the saved coins.
 	/// </summary>
 	public static int nivel1_estrellas=0;	
 	public static int nivel2_estrellas;

@@ -66,16 +66,14 @@ public class MissionButtons_3 : MonoBehaviour
 			Star3L9.SetActive(false);
 		}
 		if(LevelManager.coinsL9 >=1 && LevelManager.coinsL9 <=50){
-			// Stars are added to the static total each time this screen starts, so repeated visits
-			// keep raising it.
-			LevelManager.nivel9_estrellas ++;
+			LevelManager.nivel9_estrellas = 1;
 			Star1L9.SetActive(true);
 			Star2L9.SetActive(false);
 			Star3L9.SetActive(false);
 		}
 		// Bands for mission 9: 1-50 coins gives one star, 51-102 two, and exactly 103 three.
 		if(LevelManager.coinsL9 >=51 && LevelManager.coinsL9 <=102){
-			LevelManager.nivel9_estrellas += 2;
+			LevelManager.nivel9_estrellas = 2;
 			Star1L9.SetActive(true);
 			Star2L9.SetActive(true);
 			Star3L9.SetActive(false);
@@ -83,7 +81,7 @@ public class MissionButtons_3 : MonoBehaviour
 		// Only an exact match unlocks the next mission; a saved count above 103 falls in no band
 		// and shows whatever stars the scene had.
 		if(LevelManager.coinsL9 == 103){
-			LevelManager.nivel9_estrellas += 3;
+			LevelManager.nivel9_estrellas = 3;
 			Star1L9.SetActive(true);
 			Star2L9.SetActive(true);
 			Star3L9.SetActive(true);
@@ -96,20 +94,20 @@ public class MissionButtons_3 : MonoBehaviour
 		}
 		if(LevelManager.coinsL10 >=1 && LevelManager.coinsL10 <=59){			
 			
-			LevelManager.nivel10_estrellas ++;
+			LevelManager.nivel10_estrellas = 1;
 			Star1L10.SetActive(true);
 			Star2L10.SetActive(false);
 			Star3L10.SetActive(false);
 		}
 		// Mission 10 bands: 1-59, 60-120, and exactly 121.
 		if(LevelManager.coinsL10 >=60 && LevelManager.coinsL10 <=120){			
-			LevelManager.nivel10_estrellas += 2;
+			LevelManager.nivel10_estrellas = 2;
 			Star1L10.SetActive(true);
 			Star2L10.SetActive(true);
 			Star3L10.SetActive(false);
 		}
 		if(LevelManager.coinsL10 == 121){			
-			LevelManager.nivel10_estrellas += 3;
+			LevelManager.nivel10_estrellas = 3;
 			Star1L10.SetActive(true);
 			Star2L10.SetActive(true);
 			Star3L10.SetActive(true);
@@ -122,20 +120,20 @@ public class MissionButtons_3 : MonoBehaviour
 			Star3L11.SetActive(false);
 		}
 		if(LevelManager.coinsL11 >=1 && LevelManager.coinsL11 <=51){			
-			LevelManager.nivel11_estrellas ++;
+			LevelManager.nivel11_estrellas = 1;
 			Star1L11.SetActive(true);
 			Star2L11.SetActive(false);
 			Star3L11.SetActive(false);
 		}
 		// Mission 11 bands: 1-51, 52-103, and exactly 104.
 		if (LevelManager.coinsL11 >=52 && LevelManager.coinsL11 <=103){			
-			LevelManager.nivel11_estrellas += 2;
+			LevelManager.nivel11_estrellas = 2;
 			Star1L11.SetActive(true);
 			Star2L11.SetActive(true);
 			Star3L11.SetActive(false);
 		}
 		if(LevelManager.coinsL11 == 104){			
-			LevelManager.nivel11_estrellas += 3;
+			LevelManager.nivel11_estrellas = 3;
 			Star1L11.SetActive(true);
 			Star2L11.SetActive(true);
 			Star3L11.SetActive(true);
@@ -149,20 +147,20 @@ public class MissionButtons_3 : MonoBehaviour
 			Star3L12.SetActive(false);
 		}
 		if(LevelManager.coinsL12 >=1 && LevelManager.coinsL12 <=57){
-			LevelManager.nivel12_estrellas ++;
+			LevelManager.nivel12_estrellas = 1;
 			Star1L12.SetActive(true);
 			Star2L12.SetActive(false);
 			Star3L12.SetActive(false);
 		}
 		// Mission 12 bands: 1-57, 58-118, and exactly 119.
 		if (LevelManager.coinsL12 >=58 && LevelManager.coinsL12 <=118){
-			LevelManager.nivel12_estrellas += 2;
+			LevelManager.nivel12_estrellas = 2;
 			Star1L12.SetActive(true);
 			Star2L12.SetActive(true);
 			Star3L12.SetActive(false);
 		}
 		if(LevelManager.coinsL12 == 119){
-			LevelManager.nivel12_estrellas += 3;
+			LevelManager.nivel12_estrellas = 3;
 			Star1L12.SetActive(true);
 			Star2L12.SetActive(true);
 			Star3L12.SetActive(true);

@@ -62,21 +62,20 @@ public class MissionButtons_4 : MonoBehaviour
 			Star3L13.SetActive(false);
 		}
 		if(LevelManager.coinsL13 >=1 && LevelManager.coinsL13 <=51){
-			// The star total is increased on every start of this screen, not set.
-			LevelManager.nivel13_estrellas ++;
+			LevelManager.nivel13_estrellas = 1;
 			Star1L13.SetActive(true);
 			Star2L13.SetActive(false);
 			Star3L13.SetActive(false);
 		}
 		// Mission 13 bands: 1-51 gives one star, 52-104 two, and exactly 105 three.
 		if(LevelManager.coinsL13 >=52 && LevelManager.coinsL13 <=104){
-			LevelManager.nivel13_estrellas += 2;
+			LevelManager.nivel13_estrellas = 2;
 			Star1L13.SetActive(true);
 			Star2L13.SetActive(true);
 			Star3L13.SetActive(false);
 		}
 		if(LevelManager.coinsL13 == 105){
-			LevelManager.nivel13_estrellas += 3;
+			LevelManager.nivel13_estrellas = 3;
 			Star1L13.SetActive(true);
 			Star2L13.SetActive(true);
 			Star3L13.SetActive(true);
@@ -89,20 +88,20 @@ public class MissionButtons_4 : MonoBehaviour
 			Star3L14.SetActive(false);
 		}
 		if(LevelManager.coinsL14 >=1 && LevelManager.coinsL14 <=51){			
-			LevelManager.nivel14_estrellas ++;
+			LevelManager.nivel14_estrellas = 1;
 			Star1L14.SetActive(true);
 			Star2L14.SetActive(false);
 			Star3L14.SetActive(false);
 		}
 		// Mission 14 bands: 1-51, 52-104, and exactly 105.
 		if(LevelManager.coinsL14 >=52 && LevelManager.coinsL14 <=104){			
-			LevelManager.nivel14_estrellas += 2;
+			LevelManager.nivel14_estrellas = 2;
 			Star1L14.SetActive(true);
 			Star2L14.SetActive(true);
 			Star3L14.SetActive(false);
 		}
 		if(LevelManager.coinsL14 == 105){			
-			LevelManager.nivel14_estrellas += 3;
+			LevelManager.nivel14_estrellas = 3;
 			Star1L14.SetActive(true);
 			Star2L14.SetActive(true);
 			Star3L14.SetActive(true);
@@ -115,20 +114,20 @@ public class MissionButtons_4 : MonoBehaviour
 			Star3L15.SetActive(false);
 		}
 		if(LevelManager.coinsL15 >=1 && LevelManager.coinsL15 <=61){			
-			LevelManager.nivel15_estrellas ++;
+			LevelManager.nivel15_estrellas = 1;
 			Star1L15.SetActive(true);
 			Star2L15.SetActive(false);
 			Star3L15.SetActive(false);
 		}
 		// Mission 15 bands: 1-61, 62-123, and exactly 124.
 		if (LevelManager.coinsL15 >=62 && LevelManager.coinsL15 <=123){			
-			LevelManager.nivel15_estrellas += 2;
+			LevelManager.nivel15_estrellas = 2;
 			Star1L15.SetActive(true);
 			Star2L15.SetActive(true);
 			Star3L15.SetActive(false);
 		}
 		if(LevelManager.coinsL15 == 124){			
-			LevelManager.nivel15_estrellas += 3;
+			LevelManager.nivel15_estrellas = 3;
 			Star1L15.SetActive(true);
 			Star2L15.SetActive(true);
 			Star3L15.SetActive(true);
@@ -142,20 +141,20 @@ public class MissionButtons_4 : MonoBehaviour
 			Star3L16.SetActive(false);
 		}
 		if(LevelManager.coinsL16 >=1 && LevelManager.coinsL16 <=69){
-			LevelManager.nivel16_estrellas ++;
+			LevelManager.nivel16_estrellas = 1;
 			Star1L16.SetActive(true);
 			Star2L16.SetActive(false);
 			Star3L16.SetActive(false);
 		}
 		// Mission 16 bands: 1-69, 70-140, and exactly 141; counts above that match no band.
 		if (LevelManager.coinsL16 >=70 && LevelManager.coinsL16 <=140){
-			LevelManager.nivel16_estrellas += 2;
+			LevelManager.nivel16_estrellas = 2;
 			Star1L16.SetActive(true);
 			Star2L16.SetActive(true);
 			Star3L16.SetActive(false);
 		}
 		if(LevelManager.coinsL16 == 141){
-			LevelManager.nivel16_estrellas += 3;
+			LevelManager.nivel16_estrellas = 3;
 			Star1L16.SetActive(true);
 			Star2L16.SetActive(true);
 			Star3L16.SetActive(true);

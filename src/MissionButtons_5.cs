@@ -64,21 +64,20 @@ public class MissionButtons_5 : MonoBehaviour
 			Star3L17.SetActive(false);
 		}
 		if(LevelManager.coinsL17 >=1 && LevelManager.coinsL17 <=55){
-			// Adds to the static star total on every start of this screen.
-			LevelManager.nivel17_estrellas ++;
+			LevelManager.nivel17_estrellas = 1;
 			Star1L17.SetActive(true);
 			Star2L17.SetActive(false);
 			Star3L17.SetActive(false);
 		}
 		// Mission 17 bands: 1-55 gives one star, 56-111 two, and exactly 112 three.
 		if(LevelManager.coinsL17 >=56 && LevelManager.coinsL17 <=111){
-			LevelManager.nivel17_estrellas += 2;
+			LevelManager.nivel17_estrellas = 2;
 			Star1L17.SetActive(true);
 			Star2L17.SetActive(true);
 			Star3L17.SetActive(false);
 		}
 		if(LevelManager.coinsL17 == 112){
-			LevelManager.nivel17_estrellas += 3;
+			LevelManager.nivel17_estrellas = 3;
 			Star1L17.SetActive(true);
 			Star2L17.SetActive(true);
 			Star3L17.SetActive(true);
@@ -91,20 +90,20 @@ public class MissionButtons_5 : MonoBehaviour
 			Star3L18.SetActive(false);
 		}
 		if(LevelManager.coinsL18 >=1 && LevelManager.coinsL18 <=54){			
-			LevelManager.nivel18_estrellas ++;
+			LevelManager.nivel18_estrellas = 1;
 			Star1L18.SetActive(true);
 			Star2L18.SetActive(false);
 			Star3L18.SetActive(false);
 		}
 		// Mission 18 bands: 1-54, 55-110, and exactly 111.
 		if(LevelManager.coinsL18 >=55 && LevelManager.coinsL18 <=110){			
-			LevelManager.nivel18_estrellas += 2;
+			LevelManager.nivel18_estrellas = 2;
 			Star1L18.SetActive(true);
 			Star2L18.SetActive(true);
 			Star3L18.SetActive(false);
 		}
 		if(LevelManager.coinsL18 == 111){			
-			LevelManager.nivel18_estrellas += 3;
+			LevelManager.nivel18_estrellas = 3;
 			Star1L18.SetActive(true);
 			Star2L18.SetActive(true);
 			Star3L18.SetActive(true);
@@ -117,20 +116,20 @@ public class MissionButtons_5 : MonoBehaviour
 			Star3L19.SetActive(false);
 		}
 		if(LevelManager.coinsL19 >=1 && LevelManager.coinsL19 <=52){			
-			LevelManager.nivel19_estrellas ++;
+			LevelManager.nivel19_estrellas = 1;
 			Star1L19.SetActive(true);
 			Star2L19.SetActive(false);
 			Star3L19.SetActive(false);
 		}
 		// Mission 19 bands: 1-52, 53-106, and exactly 107.
 		if (LevelManager.coinsL19 >=53 && LevelManager.coinsL19 <=106){			
-			LevelManager.nivel19_estrellas += 2;
+			LevelManager.nivel19_estrellas = 2;
 			Star1L19.SetActive(true);
 			Star2L19.SetActive(true);
 			Star3L19.SetActive(false);
 		}
 		if(LevelManager.coinsL19 == 107){			
-			LevelManager.nivel19_estrellas += 3;
+			LevelManager.nivel19_estrellas = 3;
 			Star1L19.SetActive(true);
 			Star2L19.SetActive(true);
 			Star3L19.SetActive(true);
@@ -144,20 +143,20 @@ public class MissionButtons_5 : MonoBehaviour
 			Star3L20.SetActive(false);
 		}
 		if(LevelManager.coinsL20 >=1 && LevelManager.coinsL20 <=75){
-			LevelManager.nivel20_estrellas ++;
+			LevelManager.nivel20_estrellas = 1;
 			Star1L20.SetActive(true);
 			Star2L20.SetActive(false);
 			Star3L20.SetActive(false);
 		}
 		// Mission 20 bands: 1-75, 76-153, and exactly 154; a larger count matches no band.
 		if (LevelManager.coinsL20 >=76 && LevelManager.coinsL20 <=153){
-			LevelManager.nivel20_estrellas += 2;
+			LevelManager.nivel20_estrellas = 2;
 			Star1L20.SetActive(true);
 			Star2L20.SetActive(true);
 			Star3L20.SetActive(false);
 		}
 		if(LevelManager.coinsL20 == 154){
-			LevelManager.nivel20_estrellas += 3;
+			LevelManager.nivel20_estrellas = 3;
 			Star1L20.SetActive(true);
 			Star2L20.SetActive(true);
 			Star3L20.SetActive(true);

@@ -62,21 +62,20 @@ public class MissionButtons_6 : MonoBehaviour
 			Star3L21.SetActive(false);
 		}
 		if(LevelManager.coinsL21 >=1 && LevelManager.coinsL21 <=68){
-			// Each start of this screen adds to the static star total again.
-			LevelManager.nivel21_estrellas ++;
+			LevelManager.nivel21_estrellas = 1;
 			Star1L21.SetActive(true);
 			Star2L21.SetActive(false);
 			Star3L21.SetActive(false);
 		}
 		// Mission 21 bands: 1-68 gives one star, 69-138 two, and exactly 139 three.
 		if(LevelManager.coinsL21 >=69 && LevelManager.coinsL21 <=138){
-			LevelManager.nivel21_estrellas += 2;
+			LevelManager.nivel21_estrellas = 2;
 			Star1L21.SetActive(true);
 			Star2L21.SetActive(true);
 			Star3L21.SetActive(false);
 		}
 		if(LevelManager.coinsL21 == 139){
-			LevelManager.nivel21_estrellas += 3;
+			LevelManager.nivel21_estrellas = 3;
 			Star1L21.SetActive(true);
 			Star2L21.SetActive(true);
 			Star3L21.SetActive(true);
@@ -89,20 +88,20 @@ public class MissionButtons_6 : MonoBehaviour
 			Star3L22.SetActive(false);
 		}
 		if(LevelManager.coinsL22 >=1 && LevelManager.coinsL22 <=62){			
-			LevelManager.nivel22_estrellas ++;
+			LevelManager.nivel22_estrellas = 1;
 			Star1L22.SetActive(true);
 			Star2L22.SetActive(false);
 			Star3L22.SetActive(false);
 		}
 		// Mission 22 bands: 1-62, 63-127, and exactly 128.
 		if(LevelManager.coinsL22 >=63 && LevelManager.coinsL22 <=127){			
-			LevelManager.nivel22_estrellas += 2;
+			LevelManager.nivel22_estrellas = 2;
 			Star1L22.SetActive(true);
 			Star2L22.SetActive(true);
 			Star3L22.SetActive(false);
 		}
 		if(LevelManager.coinsL22 == 128){			
-			LevelManager.nivel22_estrellas += 3;
+			LevelManager.nivel22_estrellas = 3;
 			Star1L22.SetActive(true);
 			Star2L22.SetActive(true);
 			Star3L22.SetActive(true);
@@ -115,20 +114,20 @@ public class MissionButtons_6 : MonoBehaviour
 			Star3L23.SetActive(false);
 		}
 		if(LevelManager.coinsL23 >=1 && LevelManager.coinsL23 <=90){			
-			LevelManager.nivel23_estrellas ++;
+			LevelManager.nivel23_estrellas = 1;
 			Star1L23.SetActive(true);
 			Star2L23.SetActive(false);
 			Star3L23.SetActive(false);
 		}
 		// Mission 23 bands: 1-90, 91-182, and exactly 183.
 		if (LevelManager.coinsL23 >=91 && LevelManager.coinsL23 <=182){			
-			LevelManager.nivel23_estrellas += 2;
+			LevelManager.nivel23_estrellas = 2;
 			Star1L23.SetActive(true);
 			Star2L23.SetActive(true);
 			Star3L23.SetActive(false);
 		}
 		if(LevelManager.coinsL23 == 183){			
-			LevelManager.nivel23_estrellas += 3;
+			LevelManager.nivel23_estrellas = 3;
 			Star1L23.SetActive(true);
 			Star2L23.SetActive(true);
 			Star3L23.SetActive(true);
@@ -142,14 +141,14 @@ public class MissionButtons_6 : MonoBehaviour
 			Star3L24.SetActive(false);
 		}
 		if(LevelManager.coinsL24 >=1 && LevelManager.coinsL24 <=99){
-			LevelManager.nivel24_estrellas ++;
+			LevelManager.nivel24_estrellas = 1;
 			Star1L24.SetActive(true);
 			Star2L24.SetActive(false);
 			Star3L24.SetActive(false);
 		}
 		// Mission 24 bands: 1-99, 100-199, and exactly 200.
 		if (LevelManager.coinsL24 >=100 && LevelManager.coinsL24 <=199){
-			LevelManager.nivel24_estrellas += 2;
+			LevelManager.nivel24_estrellas = 2;
 			Star1L24.SetActive(true);
 			Star2L24.SetActive(true);
 			Star3L24.SetActive(false);
@@ -157,7 +156,7 @@ public class MissionButtons_6 : MonoBehaviour
 		// The last mission has nothing further to unlock, so a full count only shows the third
 		// star.
 		if(LevelManager.coinsL24 == 200){
-			LevelManager.nivel24_estrellas += 3;
+			LevelManager.nivel24_estrellas = 3;
 			Star1L24.SetActive(true);
 			Star2L24.SetActive(true);
 			Star3L24.SetActive(true);

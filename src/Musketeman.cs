@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Ranged enemy like Archer, but shot turns on when Attack is called and is never cleared.
+/// Ranged enemy like Archer, but shot turns on when Attack is called and off when the hero leaves
+/// the attack trigger.
 /// </summary>
 public class Musketeman : MonoBehaviour {
 	public int curHealth;

@@ -18,4 +18,10 @@ public class Musketeman_Attack : MonoBehaviour {
 			
 		}
 	}
+
+	void OnTriggerExit2D (Collider2D col) {
+		if (col.CompareTag ("Player")) {
+			musketeman.shot = false; 
+		}
+	}
 }

@@ -36,12 +36,13 @@ public class PlayerAttack : MonoBehaviour {
     {
         if (go)
         {
-            // With no sound clip assigned the swing never starts, and go stays true.
-            if (!attacking && sound != null)
+            // With no sound clip assigned the swing runs without a sound.
+            if (!attacking)
             {
                 attacking = true;
                 attackTimer = attackCd;
-                AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
+                if (sound != null)
+                    AudioSource.PlayClipAtPoint(sound, posicion.position, Volum);
 
 
                 AttackTrigger.enabled = true;

@@ -249,6 +249,6 @@ public class HeroTests : SceneTest
         sword.sound = null;
         sword.Go();
         Engine.Frame();
-        Assert.False(hero.AttackTrigger.enabled);
+        Assert.True(hero.AttackTrigger.enabled);
     }
 }

@@ -163,6 +163,7 @@ public class LevelTests : SceneTest
                 foreach (int m in missions)
                 {
                     Assert.Equal(full ? 3 : 2, Stars(buttons, m));
+                    Assert.Equal(full ? 3 : 2, typeof(LevelManager).GetField($"nivel{m}_estrellas").GetValue(null));
                     if (m > missions[0]) Assert.Equal(full, Shown(buttons, "Mission_" + m).activeSelf);
                 }
                 Assert.Equal(full && page < 6, Shown(buttons, "ButtonGoMenu" + (page + 1))?.activeSelf ?? false);
