@@ -4,17 +4,17 @@ using UnityEngine;
 /// Forwards the hero's presence in this trigger to the parent Assasin every physics step.
 /// </summary>
 public class Assasin_Attack : MonoBehaviour {
-	public Assasin espadachin; 
+	public Assasin assasin; 
 	
 	// Use this for initialization
 	void Awake () {
 		// Needs an Assasin on this object or one of its parents.
-		espadachin = gameObject.GetComponentInParent <Assasin> (); 
+		assasin = gameObject.GetComponentInParent <Assasin> (); 
 	}
 	
 	void OnTriggerStay2D (Collider2D col) {
 		if (col.CompareTag ("Player")) {
-			espadachin.Attack (true); 
+			assasin.Attack (true); 
 			
 		}
 	}

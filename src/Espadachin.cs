@@ -115,8 +115,8 @@ public class Espadachin : MonoBehaviour {
 			swordDirection.Normalize ();  
 			if (attacking) {
 				attack = true; 
-				GameObject shisho = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation) as GameObject; 
-				shisho.GetComponent<Rigidbody2D> ().velocity = swordDirection * swordSpeed; 
+				GameObject swordShot = Instantiate (swordhit, HitPoint.transform.position, HitPoint.transform.rotation) as GameObject; 
+				swordShot.GetComponent<Rigidbody2D> ().velocity = swordDirection * swordSpeed; 
 				attacktimer = 0;
 				AudioSource.PlayClipAtPoint (sound, posicion.position, Volum);
 			}

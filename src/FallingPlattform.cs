@@ -6,12 +6,12 @@ using System.Collections;
 /// </summary>
 public class FallingPlattform : MonoBehaviour {
 
-	private Rigidbody2D r2b2; 
+	private Rigidbody2D rb2d; 
 	public float fallDelay; 
 
 	// Use this for initialization
 	void Start () {
-		r2b2 = GetComponent <Rigidbody2D> ();
+		rb2d = GetComponent <Rigidbody2D> ();
 	}
 	
 	void OnCollisionEnter2D (Collision2D col) {
@@ -26,7 +26,7 @@ public class FallingPlattform : MonoBehaviour {
 	IEnumerator Fall(){
 		yield return new WaitForSeconds (fallDelay); 
 		// Leaving kinematic mode hands the body to gravity.
-		r2b2.isKinematic = false; 
+		rb2d.isKinematic = false; 
 		// As a trigger it stops carrying the hero and can fall through the level.
 		GetComponent <Collider2D> ().isTrigger = true;
 		yield return 0;

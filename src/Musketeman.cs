@@ -80,8 +80,8 @@ public class Musketeman : MonoBehaviour {
 			
 			if (attacking) {
 
-				GameObject bullet2 = Instantiate (bullet, shotPoint.transform.position, shotPoint.transform.rotation) as GameObject; 
-				bullet2.GetComponent<Rigidbody2D> ().velocity = bulletDirection * bulletSpeed; 
+				GameObject bulletShot = Instantiate (bullet, shotPoint.transform.position, shotPoint.transform.rotation) as GameObject; 
+				bulletShot.GetComponent<Rigidbody2D> ().velocity = bulletDirection * bulletSpeed; 
 	
 				// Only a real shot resets the timer. The overshoot past the interval is dropped.
 				bulletTimer = 0; 
