@@ -65,7 +65,6 @@ public class Ninja : MonoBehaviour {
 		// Signed x offset: positive means the hero is to the left.
 		distance = transform.position.x - target.transform.position.x; 
 		distanceABS = Mathf.Abs (distance); 
-;
 
 		// At exactly wakeRange the flags keep their last values.
 		if ( distanceABS < wakeRange){
