@@ -1,14 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Trigger zone that plays an optional sound on any entry and starts the player's first victory
-/// sequence only when the player enters.
+/// Exit trigger for level 21, whose routine returns to Menu_6. It plays an optional sound on any
+/// entry and starts the routine only when the player enters.
 /// </summary>
 public class Victory_21 : MonoBehaviour {
-    /// <summary>
-    /// Level-end zone tied to the player's second victory sequence; sound plays on any entry, the
-    /// sequence only for the player.
-    /// </summary>
     public AudioClip sound;
 	protected Transform posicion;		
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Level-end zone for the third victory sequence; Start must run before any entry so the player
-/// reference is set.
+/// Exit trigger for level 23, whose routine returns to Menu_6; Start must run before any entry so
+/// the player reference is set.
 /// </summary>
 public class Victory_23 : MonoBehaviour {
     public AudioClip sound;

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Level-end zone for the fourth victory sequence, otherwise matching the other three zones.
+/// Exit trigger for level 24, whose routine returns to Menu_6, otherwise matching the other exits.
 /// </summary>
 public class Victory_24 : MonoBehaviour {
     public AudioClip sound;
