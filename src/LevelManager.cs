@@ -37,11 +37,11 @@ public class LevelManager: MonoBehaviour
 	public static int nivel24_estrellas;
 	
 	//**************Almacenar valores del juego*************
-	public static int coinsL1;
 	/// <summary>
 	/// Coin counts per mission; the mission screens copy them from the "SavedCoinsL&lt;n&gt;"
 	/// PlayerPrefs keys in Awake.
 	/// </summary>
+	public static int coinsL1;
 	public static int coinsL2;
 	public static int coinsL3;
 	public static int coinsL4;
