@@ -132,17 +132,17 @@ public class LevelTests : SceneTest
         {
             field.SetValue(buttons, Make(field.Name));
         }
-        Shown(buttons, "ButtonGoMenu" + (page + 1))?.SetActive(false);
+        Named(buttons, "ButtonGoMenu" + (page + 1))?.SetActive(false);
         ((dynamic)buttons).sound = new AudioClip("Click");
         Engine.Frame();
         return buttons;
     }
 
-    static GameObject Shown(MonoBehaviour buttons, string name) =>
+    static GameObject Named(MonoBehaviour buttons, string name) =>
         (GameObject)buttons.GetType().GetField(name)?.GetValue(buttons);
 
     static int Stars(MonoBehaviour buttons, int mission) =>
-        Enumerable.Range(1, 3).Count(i => Shown(buttons, $"Star{i}L{mission}").activeSelf);
+        Enumerable.Range(1, 3).Count(i => Named(buttons, $"Star{i}L{mission}").activeSelf);
 
     [Fact]
     public void MissionPagesTurnCoinsIntoStarsAndOpenTheNextMission()
@@ -164,9 +164,9 @@ public class LevelTests : SceneTest
                 {
                     Assert.Equal(full ? 3 : 2, Stars(buttons, m));
                     Assert.Equal(full ? 3 : 2, typeof(LevelManager).GetField($"nivel{m}_estrellas").GetValue(null));
-                    if (m > missions[0]) Assert.Equal(full, Shown(buttons, "Mission_" + m).activeSelf);
+                    if (m > missions[0]) Assert.Equal(full, Named(buttons, "Mission_" + m).activeSelf);
                 }
-                Assert.Equal(full && page < 6, Shown(buttons, "ButtonGoMenu" + (page + 1))?.activeSelf ?? false);
+                Assert.Equal(full && page < 6, Named(buttons, "ButtonGoMenu" + (page + 1))?.activeSelf ?? false);
             }
         }
     }
